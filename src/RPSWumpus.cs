@@ -1148,6 +1148,10 @@ public class RPSWumpus : MonoBehaviour
     {
         int DirectionX = 0;
         int DirectionY = 0;
+        if (Input.GetKeyDown(KeyCode.UpArrow)) { DirectionY = 1; }
+        if (Input.GetKeyDown(KeyCode.DownArrow)) { DirectionY = -1; }
+        if (Input.GetKeyDown(KeyCode.RightArrow)) { DirectionX = 1; }
+        if (Input.GetKeyDown(KeyCode.LeftArrow)) { DirectionX = -1; }
 
         string Direction = string.Empty;
         if (DirectionY == 1) { Direction = Direction + "N"; }
