@@ -241,7 +241,7 @@ public class Host
         {
             for (int y = 2; y >= 0; y--)
             {
-                lines.Add(string.Join(" | ", Enumerable.Range(0, 3).Select(x => Slot(x, y).PadRight(36))));
+                lines.Add(string.Join(" | ", Enumerable.Range(0, 3).Select(x => Slot(x, y).PadRight(36))).TrimEnd());
             }
         }
         return string.Join("\n", lines) + "\n";

@@ -240,7 +240,7 @@ public class JobTests
         Open(game, 5, 5, "W");
         Open(game, 5, 5, "N");
         game.Board[6, 5].hazardType = 1;
-        game.Board[4, 5].hazardType = 0;
+        game.Board[4, 5].hazardType = 1;
         game.Board[5, 6].hazardType = 2;
         Arm(host, 0);
 
@@ -253,7 +253,7 @@ public class JobTests
 
         host.Type("w");
         host.Type("w");
-        Assert.Equal("You have been eaten by a Wumpus!", game.MessageText.text);
+        Assert.Equal("You have been killed by an Orc!", game.MessageText.text);
         Assert.Contains("\nMENU You Died\n", host.Screen());
 
         host.Type("resume");
