@@ -427,19 +427,19 @@ public class RPSWumpus : MonoBehaviour
         {
             for (int TempX = 0; TempX < 3; TempX++)
             {
-                DisplayObjects[TempX, TempY] = (GameObject)Instantiate(RoomPrefab, new Vector3(TempX, TempY, 0), Quaternion.identity);
+                DisplayObjects[TempX, TempY] = Instantiate(RoomPrefab, new Vector3(TempX, TempY, 0), Quaternion.identity);
                 DisplayObjects[TempX, TempY].GetComponent<MeshRenderer>().material.color = Color.black;
                 DisplayObjects[TempX, TempY].GetComponent<MeshRenderer>().material.SetColor("_EmissionColor", Color.black);
-                ShadowObjects[TempX, TempY] = (GameObject)Instantiate(ShadowPrefab, new Vector3(TempX, TempY, -1), Quaternion.identity);
-                WeaponObjects[TempX, TempY] = (GameObject)Instantiate(WeaponPrefab, new Vector3(TempX - 0.25f, TempY + 0.25f, -1.1f), Quaternion.identity);
+                ShadowObjects[TempX, TempY] = Instantiate(ShadowPrefab, new Vector3(TempX, TempY, -1), Quaternion.identity);
+                WeaponObjects[TempX, TempY] = Instantiate(WeaponPrefab, new Vector3(TempX - 0.25f, TempY + 0.25f, -1.1f), Quaternion.identity);
             }
         }
         // Warning slots 0 to 3 are east, west, north and south of the centre. UpdateDisplay fills
         // them with offset arrays in that same order.
-        WarningObjects[0] = (GameObject)Instantiate(WarningPrefab, new Vector3(2, 1, -1.2f), Quaternion.identity);
-        WarningObjects[1] = (GameObject)Instantiate(WarningPrefab, new Vector3(0, 1, -1.2f), Quaternion.identity);
-        WarningObjects[2] = (GameObject)Instantiate(WarningPrefab, new Vector3(1, 2, -1.2f), Quaternion.identity);
-        WarningObjects[3] = (GameObject)Instantiate(WarningPrefab, new Vector3(1, 0, -1.2f), Quaternion.identity);
+        WarningObjects[0] = Instantiate(WarningPrefab, new Vector3(2, 1, -1.2f), Quaternion.identity);
+        WarningObjects[1] = Instantiate(WarningPrefab, new Vector3(0, 1, -1.2f), Quaternion.identity);
+        WarningObjects[2] = Instantiate(WarningPrefab, new Vector3(1, 2, -1.2f), Quaternion.identity);
+        WarningObjects[3] = Instantiate(WarningPrefab, new Vector3(1, 0, -1.2f), Quaternion.identity);
 
         // These five shadows never change. Only the four corner shadows are set again in
         // UpdateDisplay.
