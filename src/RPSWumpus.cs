@@ -94,15 +94,12 @@ public class RPSWumpus : MonoBehaviour
             ToggleAttack();
         }
 
-        string Direction;
-
         // Any key or touch reaches MovePlayer, including Space and Shift. MovePlayer does nothing
         // when the direction string is empty.
         if ((Input.anyKeyDown) || (Input.touchCount > 0))
         {
             // We assume the all key and touch input will be to move
-            Direction = GetInputDirection();
-            MovePlayer(Direction);
+            MovePlayer(GetInputDirection());
         }
 
 		// Keeps at least 1.6 world units visible above and below the centre, so the 3x3 window
@@ -591,11 +588,11 @@ public class RPSWumpus : MonoBehaviour
         {
             return false;
         }
-        if (Board[TempX, TempY].exits.Count == 2 && Random.Range(0, 10) != (0))
+        if (Board[TempX, TempY].exits.Count == 2 && Random.Range(0, 10) != 0)
         {
             return false;
         }
-        if (Board[TempX, TempY].exits.Count == 3 && Random.Range(0, 2) != (0))
+        if (Board[TempX, TempY].exits.Count == 3 && Random.Range(0, 2) != 0)
         {
             return false;
         }
@@ -631,7 +628,7 @@ public class RPSWumpus : MonoBehaviour
         {
             return false;
         }
-        if (Board[OtherTempX, OtherTempY].exits.Count == 2 && Random.Range(0, 10) != (1))
+        if (Board[OtherTempX, OtherTempY].exits.Count == 2 && Random.Range(0, 10) != 1)
         {
             return false;
         }
@@ -655,7 +652,7 @@ public class RPSWumpus : MonoBehaviour
 
         // Expand the rooms to show for each expanded explored room, adjacent to our current position
         // We're excluding diagonals with this route
-        for (int TempCount = (-1); TempCount <= 1; TempCount++)
+        for (int TempCount = -1; TempCount <= 1; TempCount++)
         {
             if (TempCount == 0)
             {
