@@ -6,7 +6,7 @@ public class Hazard {
 	public string KillMessage;
 	public string MoveMessage;
 	/// <summary>
-	/// Compared against a weapon index; presumably matches PlayerInfo.Weapon.
+	/// Index of the weapon that kills this hazard; compared against PlayerInfo.Weapon.
 	/// </summary>
 	public int WeaknessID;
 }

@@ -308,19 +308,19 @@ public class RPSWumpus : MonoBehaviour
             Debug.LogFormat("Placing a {0} at {1},{2} but this might get removed later", HazardTypes[HazardType].Name, HazardPos_X, HazardPos_Y);
 
             // remove the hazard if it's in a room with an or next to another hazard
-            HashSet<Room> PreviouslyConsidered = new HashSet<Room>();
+            HashSet<Room> NearbyRooms = new HashSet<Room>();
             foreach (Room Next in Neighbours(HazardPos_X, HazardPos_Y))
             {
-                PreviouslyConsidered.Add(Next);
+                NearbyRooms.Add(Next);
                 foreach (Room Next2 in Neighbours(Next))
                 {
                     if (Next2 != Board[HazardPos_X, HazardPos_Y])
                     {
-                        PreviouslyConsidered.Add(Next2);
+                        NearbyRooms.Add(Next2);
                     }
                 }
             }
-            foreach (Room TestRoom in PreviouslyConsidered)
+            foreach (Room TestRoom in NearbyRooms)
             {
                 Debug.LogFormat("...checking {0},{1}: Contains: {2}", TestRoom.Pos_X, 
                     TestRoom.Pos_Y, 
